@@ -1,0 +1,518 @@
+using UnityEngine;
+using SA.Common.Data;
+using SA.Common.Pattern;
+using SA.Common.Models;
+using UnityEngine.UI;
+
+/// <summary>
+/// Static hub for cross-scene match state and persisted settings; the static fields outlive scene
+/// loads, so values set in a menu are still there in the match scene.
+/// </summary>
+public class ControllerScript : MonoBehaviour{
+
+	/// <summary>
+	/// Team numbers are 1-based codes for getTeamNameInt and getPlayerNameInt; 0 maps to an empty
+	/// string in both.
+	/// </summary>
+	public static int team1;
+	public static int team2;
+	public static string winningTeam; 
+	public static bool matchDraw;
+	public static bool isTorunament;
+	public static bool isRatesUS;  
+	public static bool isGameEnd;
+	public static bool sprintEnabled;
+	public static string myPlayerName = string.Empty;
+	public static string tournamentPlaayingTeam = string.Empty;
+	/// <summary>
+	/// Starts at 1, unlike the PlayerPrefs-backed rating flag below.
+	/// </summary>
+	public static int rateCount = 1;
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	/// <summary>
+	/// Time.timeScale is reset before loading because menus may have paused the game at 0; a scene
+	/// loaded while it is 0 would start frozen.
+	/// </summary>
+	public static void LoadGamePlayScene()
+	{
+		Time.timeScale = 1;  
+		// The loading menu is instantiated before the async load starts so it covers the scene
+		// switch.
+		Instantiate(Resources.Load("SubMenus/LoadingMenu"));
+		Application.LoadLevelAsync("Boxing_Match");
+	}
+	public static void LoadMainMenuScene()
+	{
+		Time.timeScale = 1;  
+		Instantiate(Resources.Load("SubMenus/LoadingMenu"));
+		Application.LoadLevelAsync ("MainMenuScene");
+	}
+
+	public static void LoadVictoryMenuScene()
+	{
+		Time.timeScale = 1;
+		Instantiate(Resources.Load("SubMenus/LoadingMenu"));
+		Application.LoadLevelAsync ("Victory Scene");
+	}
+
+	/// <summary>
+	/// Forces opponent 1 and map level 1, and marks level 1 complete before the match, so the
+	/// tutorial runs as a map match.
+	/// </summary>
+	public static void displayTutorial()
+	{
+		ControllerScript.team2=1;
+		GameConstants.MainMenuTutorialCheck = true;
+		GameConstants.mode = GameConstants.GameMode.MAP_MATCH;
+		GameConstants.MapLevelNo = 1;
+		Assets.Plugins.SmartLevelsMap.Scripts.LevelsMap.CompleteLevel(1);
+		ControllerScript.LoadGamePlayScene();
+	}
+
+	/// <summary>
+	/// Acts only on every second recorded match: counts 2, 4, 6 pass; 0 is excluded so a fresh
+	/// install never qualifies.
+	/// </summary>
+	public static void displayRateUsDialog()
+	{
+		int countMatches = totalNumberOfMatchesPlayed();
+		if( countMatches != 0 && countMatches%2 == 0)
+		{
+			if(!hasUserRatedApp())
+			{
+			}
+		}
+	}
+
+	/// <summary>
+	/// Index i in this array is team number i+1 in getTeamNameInt; keep both in the same order.
+	/// </summary>
+	public static string[] getArrayOfTeams()
+	{
+		string[] arrayTeamNames = new string[]{"USA",
+			"Mexico",
+			"Japan",
+			"Russia",
+			"Kazakistan",
+			"Cuba",
+			"Argentina",
+			"Germany",
+			"Ukraine",
+			"Philippines",
+			"China",
+			"England",
+			"South Africa",
+			"Azerbaijan",
+			"Poland",
+			"Thailand",
+			"Italy",
+			"Panama",
+			"Venezuela",
+			"Ireland",
+			"Dominican",
+			"South Korea",
+			"Uruguay",
+			"North Korea",
+			"Pakistan",
+			"India",
+			"France",
+			"Indonesia",
+			"Spain",
+			"Nicaragua"};
+
+		return arrayTeamNames;
+	}
+	/// <summary>
+	/// A separate, shorter list that starts with France, so its indices do not line up with
+	/// getArrayOfTeams.
+	/// </summary>
+	public static string[] getArrayOfPlayingTeams()
+	{
+		string[] arrayTeamNames = new string[]{"France",
+			"USA",
+			"Mexico",
+			"Japan",
+			"Russia",
+			"Kazakistan",
+			"Cuba",
+			"Argentina",
+			"Germany"
+		};
+
+		return arrayTeamNames;
+	}
+	public static string[] getArrayOfPlayerNames()
+	{
+		string[] arrayPlayerNames = new string[]{"Francious",
+			"Ali",
+			"Jack",
+			"Shang",
+			"George",
+			"Ahmed",
+			"Angelo",
+			"Bruce",
+			"Craig"
+			};
+		return arrayPlayerNames;
+	}
+
+	public static bool isFacebookSharingEnabled()
+	{
+		// A missing key defaults to 1, so sharing counts as enabled until it is turned off.
+		return 1==PlayerPrefs.GetInt("FacebookSharing", 1);
+	}
+	
+	public static void toggleFacebookSharingOnOff(int flag)
+	{
+		// Any value other than 1 is read back as disabled.
+		PlayerPrefs.SetInt("FacebookSharing", flag);
+		PlayerPrefs.Save();
+	}
+
+	public static bool isSoundOn()
+	{
+		// Sound defaults to on when the key was never written.
+		return 1==PlayerPrefs.GetInt("soundEnabled", 1);
+	}
+	
+	public static void toggleSoundOnOff(bool shouldSoundEnabled)
+	{
+		if(shouldSoundEnabled)
+		{
+			PlayerPrefs.SetInt("soundEnabled", 1);
+			// Assumes BackgroundMusicController.instance exists in the current scene.
+			BackgroundMusicController.instance.play();
+		}
+		else
+		{
+			PlayerPrefs.SetInt("soundEnabled", 0);
+			BackgroundMusicController.instance.stop();
+		}
+		PlayerPrefs.Save();
+	}
+	public static BackgroundMusicController getBGMController()
+	{
+		return GameObject.FindGameObjectWithTag("BGMController").GetComponent<BackgroundMusicController>();
+	}
+
+	public static void userHasRatedApp()
+	{
+		PlayerPrefs.SetInt("isRatesUS", 1);
+		PlayerPrefs.Save();
+	}
+
+	public static bool hasUserRatedApp()
+	{
+		return 1 == PlayerPrefs.GetInt("isRatesUS",0);
+	}
+
+	public static void submitScoreToLeaderBoard(int score,string leaderboard_key)
+	{
+		if(GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
+		{
+				// The leaderboard id is fixed here, so the leaderboard_key argument has no effect
+				// on where the score goes.
+				Singleton<GooglePlayManager>.Instance.SubmitScore("leaderboard_score",score);
+		}
+	}
+	
+	public static void displayLeaderBoard(string leaderboard_key)
+	{
+	}
+
+	public static int totalNumberOfMatchesPlayed()
+	{
+		// The "MatchedPlayed" key spelling must stay the same as in recordAMatchComplete, or the
+		// stored count resets to 0.
+		return PlayerPrefs.GetInt("MatchedPlayed",0);
+	}
+
+	public static void recordAMatchComplete()
+	{
+		// Read-increment-write; the new count is saved immediately so a crash after the match
+		// keeps it.
+		int count = totalNumberOfMatchesPlayed();
+		count++;
+		PlayerPrefs.SetInt("MatchedPlayed", count);
+		PlayerPrefs.Save();
+	}
+	public static string getSocialSharingMessage()
+	{
+		return "wow";
+	}
+	/// <summary>
+	/// Numbers 1 to 30 follow getArrayOfTeams order; any other number returns an empty string,
+	/// which then sets an empty sprite name.
+	/// </summary>
+	public static string getTeamNameInt(int TeamNumber)
+	{
+		string mreturn = string.Empty;
+
+		switch (TeamNumber)
+		{
+
+			case 1:
+			mreturn="USA";
+			break;
+			case 2:
+			mreturn="Mexico";
+			break;
+			case 3:
+			mreturn="Japan";
+			break;
+			 
+			case 4:
+			 mreturn="Russia";
+			break;
+			case 5:
+			 mreturn="Kazakistan";
+			break;
+			 
+			case 6:
+			 mreturn="Cuba";
+			break;
+			 
+			case 7:
+			 mreturn="Argentina";
+			break;
+			case 8:
+			 mreturn="Germany";
+			break;
+			 
+			case 9:
+			 mreturn="Ukraine";
+			break;
+			 
+			case 10:
+			 mreturn="Philippines";
+			break;
+			case 11:
+			 mreturn="China";
+			break;
+			 
+			case 12:
+			 mreturn="England";
+			break;
+			case 13:
+			 mreturn="South Africa";
+			break;
+			 			
+			 
+			case 14:
+			 mreturn="Azerbaijan";
+			break;
+			case 15:
+			 mreturn="Poland";
+			break; 
+			case 16:
+			 mreturn="Thailand";
+			break;
+			 
+			case 17:
+			 mreturn="Italy";
+			break;
+			case 18:
+			 mreturn="Panama";
+			break;
+			 
+			case 19:
+			mreturn="Venezuela";
+			break;
+			 
+			case 20:
+			 mreturn="Ireland";
+			break;
+			case 21:
+			 mreturn="Dominican";
+			break;
+			 
+			case 22:
+			 mreturn="South Korea";
+			break;
+			case 23:
+			 mreturn="Uruguay";
+			break;
+			 
+			case 24:
+			 mreturn="North Korea";
+			break;
+			case 25:
+			mreturn="Pakistan";
+			break;
+			 
+			case 26:
+			 mreturn="India";
+			break;
+			case 27:
+			 mreturn="France";
+			break;
+			case 28:
+			 mreturn="Indonesia";
+			break;
+			 
+			case 29:
+			 mreturn="Spain";
+			break;
+			case 30:
+			mreturn="Nicaragua";
+			break;
+		}
+
+
+		return mreturn;
+	}
+
+	/// <summary>
+	/// Numbers 1 to 31 are mapped, and 18 and 31 give the same name; anything else returns an empty
+	/// string.
+	/// </summary>
+	public static string getPlayerNameInt(int PlayerNumber)
+	{	
+		string mName = string.Empty;
+
+		switch (PlayerNumber)
+		{
+			case 1:
+			mName = "FLOED";
+			break;
+
+			 
+			case 2:
+			mName = "MAX";
+			break;
+			 
+			case 3:
+			mName = "JOE";
+			break;
+			 
+			case 4:
+			mName = "ROCKY";
+			break;
+			 
+			case 5:
+			mName = "ALEEA";
+			break;
+
+			 
+			case 6:
+			mName = "KILLER";
+			break;
+
+			 
+			case 7:
+			mName = "ALY";
+			break;
+			   
+			case 8:
+			mName = "OSCAR";
+			break;
+			 
+			case 9:
+			mName = "LEO";
+			break;
+			 
+			case 10:
+			mName = "XAVI";
+			break;
+			 
+			case 11:
+			mName = "ANGELA";
+			break;
+			 
+			case 12:
+			mName = "NICK";
+			break;
+			 
+			case 13:
+			mName = "GABERIAL";
+			break;
+			 
+			case 14:
+			mName = "MARSHAL";
+			break;
+
+			 
+			case 15:
+			mName = "ROCK";
+			break;
+
+			 
+			case 16:
+			mName = "LEHMAN";
+			break;
+
+			  
+			case 17:
+			mName = "WILLS";
+			break;
+
+			 
+			case 18:
+			mName = "SHAMAZ";
+			break;
+
+			 
+			case 19:
+			mName = "SHAH";
+			break;
+			 
+			case 20:
+			mName = "BRAD";
+			break;
+			 
+			case 21:
+			mName = "BEAST";
+			break;
+			 
+			case 22:
+			mName = "WESSE";
+			break;
+			 
+			case 23:
+			mName = "ALOK";
+			break;
+			 
+			case 24:
+			mName = "BIRD";
+			break;
+			 
+			case 25:
+			mName  ="JACKSON";
+			break; 
+			case 26:
+			mName = "UMAGA";
+			break;
+			 
+			case 27:
+			mName = "FINCH";
+			break;
+			 
+			case 28:
+			mName = "DEASI";
+			break;
+			 
+			case 29:
+			mName = "MARSH";
+			break;
+			 
+			case 30:
+			mName = "AMIR";
+			break;
+			 
+			case 31:
+			mName  ="SHAMAZ";
+			break;
+
+		}
+
+		return mName;
+	}
+}
