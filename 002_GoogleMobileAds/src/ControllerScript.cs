@@ -88,8 +88,21 @@ public class ControllerScript : MonoBehaviour{
 		{
 			if(!hasUserRatedApp())
 			{
+				AlertDialogManager.descriptionText = GameConstants.ratepopubMessage;
+				AlertDialogManager.enableCloseButton = true;
+				AlertDialogManager.shouldShowCoinWidget = false;
+				AlertDialogManager.AlertDialogConfirmButtonClicked -= rateUsConfirmed;
+				AlertDialogManager.AlertDialogConfirmButtonClicked += rateUsConfirmed;
+				Instantiate(Resources.Load("SubMenus/AlertDialog"));
 			}
 		}
+	}
+
+	private static void rateUsConfirmed()
+	{
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= rateUsConfirmed;
+		userHasRatedApp();
+		Application.OpenURL("https://play.google.com/store/apps/details?id=" + AdConstants.packageName);
 	}
 
 	/// <summary>

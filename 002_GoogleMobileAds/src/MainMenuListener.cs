@@ -33,7 +33,7 @@ public class MainMenuListener : MonoBehaviour {
 		} 
 
 		MenuManager.state = MenuManager.MenuState.MAIN_MENU;
-		MenuManager.subState = MenuManager.SubMenuState.MAIN_MENU;
+		MenuManager.subState = MenuManager.MenuState.MAIN_MENU;
 
 		GameConstants.loadMySelectedTeam ();
 		// Keeps the match's own team in line with the saved team each time the main menu opens.

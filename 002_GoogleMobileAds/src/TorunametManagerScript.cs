@@ -72,9 +72,9 @@ public class TorunametManagerScript : MonoBehaviour
 		
 		// Retries by recursion until the team is new and not the player's team; if every candidate
 		// in range is taken, this never ends.
-		if (!arrayOfTeams.Contains (tm) && !((string)tm).Equals (ControllerScript.team1)) {
+		if (!arrayOfTeams.Contains (tm) && !((string)tm).Equals (ControllerScript.getTeamNameInt (ControllerScript.team1))) {
 			arrayOfTeams.Add (tm);
-			ControllerScript.team2 = tmp;
+			ControllerScript.team2 = tmp + 1;
 			UnityEngine.Debug.Log (ControllerScript.team1 + " VS " + ControllerScript.team2);
 		} else {
 			selectRandomTeamsForTournament ();

@@ -20,8 +20,8 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		// The player is taken as team1, so a win means winningTeam equals team1.
-		if (ControllerScript.winningTeam.Equals (ControllerScript.team1)) {
+		// The player is taken as team1, so a win means winningTeam equals team1's name.
+		if (ControllerScript.winningTeam.Equals (ControllerScript.getTeamNameInt (ControllerScript.team1))) {
 			isPlayerWonMatch = true;
 		}
 		
@@ -46,7 +46,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 		team1Sprite.spriteName = ControllerScript.getTeamNameInt(ControllerScript.team1);
 		team2Sprite.spriteName = ControllerScript.getTeamNameInt(ControllerScript.team2);
 		
-		goalsLabel.text = GameStatsScript.ownTeamGoals + " - " + GameStatsScript.otherTeamGoals;
+		goalsLabel.text = GameConstants.totalPlayerPoints.ToString ("f1") + " - " + GameConstants.totalAIPoints.ToString ("f1");
 
 		dispayStoreItemDialog ();
 

@@ -17,8 +17,8 @@ public class VersusMenuListener : MonoBehaviour {
 
 	void Awake () {
 
-		// Friendly matches hide Next until the random opponent animation settles.
-		if (GameConstants.mode == GameConstants.GameMode.FRIENDLYMATCH) {
+		// Quick matches hide Next until the random opponent animation settles.
+		if (GameConstants.mode == GameConstants.GameMode.QUICK_MATCH) {
 			nextButton.SetActive(false);
 			selectRandomnTeamForQuickMatch();
 		}
@@ -40,7 +40,7 @@ public class VersusMenuListener : MonoBehaviour {
 
 	public void backButtonClicked(){
 
-		if (GameConstants.mode == GameConstants.GameMode.FRIENDLYMATCH) {
+		if (GameConstants.mode == GameConstants.GameMode.QUICK_MATCH) {
 			Instantiate(Resources.Load("Menus/MainMenu"));
 		} else if (GameConstants.mode == GameConstants.GameMode.SUDDEN_DEATH) {
 			Instantiate(Resources.Load("Menus/TorunamentLevelsMenu"));
