@@ -60,11 +60,7 @@ public static class Scenes {
 		GameObject menuManager = Root ("MenuManager");
 		menuManager.AddComponent<MenuManager> ();
 
-		GameObject header = Root ("Header", "Header");
-		HeaderMenuListener headerListener = header.AddComponent<HeaderMenuListener> ();
-		headerListener.coinsLabel = Add<UILabel> (header, "Coins");
-		headerListener.settingButton = Child (header, "SettingButton");
-		headerListener.homeButton = Child (header, "HomeButton");
+		GameObject header = Header ();
 
 		GameObject music = Root ("BGMController", "BGMController");
 		music.AddComponent<AudioSource> ();
@@ -77,6 +73,16 @@ public static class Scenes {
 		services.AddComponent<GooglePlayServicesManager> ();
 
 		Activate (header, music, ads, services, menuManager);
+	}
+
+	/// <summary>The header bar over the menus, with the coins and the home and setting buttons.</summary>
+	public static GameObject Header () {
+		GameObject header = Root ("Header", "Header");
+		HeaderMenuListener headerListener = header.AddComponent<HeaderMenuListener> ();
+		headerListener.coinsLabel = Add<UILabel> (header, "Coins");
+		headerListener.settingButton = Child (header, "SettingButton");
+		headerListener.homeButton = Child (header, "HomeButton");
+		return header;
 	}
 
 	/// <summary>A fighter as the menus show it: a model with its Animator and turntable.</summary>

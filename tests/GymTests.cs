@@ -4,12 +4,7 @@ using Xunit;
 public class GymTests : GameTest {
 
 	static MonsterGymMenuScript Gym () {
-		GameObject header = Scenes.Root ("Header", "Header");
-		HeaderMenuListener headerMenu = header.AddComponent<HeaderMenuListener> ();
-		headerMenu.coinsLabel = Scenes.Add<UILabel> (header, "Coins");
-		headerMenu.settingButton = Scenes.Child (header, "Setting");
-		headerMenu.homeButton = Scenes.Child (header, "Home");
-
+		GameObject header = Scenes.Header ();
 		GameObject root = Scenes.Root ("PlayerGymMenu");
 		MonsterGymMenuScript gym = root.AddComponent<MonsterGymMenuScript> ();
 		gym.playerName = Scenes.Add<UILabel> (root, "Name");
