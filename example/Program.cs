@@ -12,8 +12,6 @@ public static class Program {
 	public static int Main () {
 		Scenes.Register ();
 		UnityEngine.Random.InitState (7);
-		// A returning player: the fighter chosen in an earlier session is saved.
-		GameConstants.saveMySelectedPlayer (1);
 
 		Host.LoadScene ("MainMenuScene");
 		Host.Run (0.1f);

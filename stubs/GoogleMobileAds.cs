@@ -18,13 +18,6 @@ namespace GoogleMobileAds.Api
 
 	public class AdSize
 	{
-		public int Width { get; private set; }
-		public int Height { get; private set; }
-
-		public AdSize (int width, int height) {
-			Width = width;
-			Height = height;
-		}
 	}
 
 	public enum AdPosition
@@ -57,10 +50,6 @@ namespace GoogleMobileAds.Api
 		public void Show () {
 			if (loaded)
 				ShownCount++;
-		}
-
-		public void Destroy () {
-			loaded = false;
 		}
 
 		internal static void ResetStandIn () {

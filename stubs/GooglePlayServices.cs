@@ -27,7 +27,6 @@ namespace SA.Common.Models
 {
 	public class GooglePlayConnectionResult
 	{
-		public bool IsSuccess;
 	}
 }
 
@@ -35,7 +34,6 @@ namespace SA.Common.Data
 {
 	public static class LeaderboardIds
 	{
-		public const string Score = "leaderboard_score";
 	}
 }
 
@@ -47,20 +45,16 @@ public enum GPConnectionState {
 public class GooglePlayConnection : SA.Common.Pattern.Singleton<GooglePlayConnection> {
 	public static GPConnectionState state;
 
-	public static event Action<SA.Common.Models.GooglePlayConnectionResult> ActionConnectionResultReceived;
 	public static event Action ActionPlayerConnected;
 
 	public void Connect () {
 		state = GPConnectionState.STATE_CONNECTED;
-		if (ActionConnectionResultReceived != null)
-			ActionConnectionResultReceived (new SA.Common.Models.GooglePlayConnectionResult { IsSuccess = true });
 		if (ActionPlayerConnected != null)
 			ActionPlayerConnected ();
 	}
 
 	internal static void ResetStandIn () {
 		state = GPConnectionState.STATE_DISCONNECTED;
-		ActionConnectionResultReceived = null;
 		ActionPlayerConnected = null;
 		ForgetInstance ();
 	}

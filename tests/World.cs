@@ -32,6 +32,7 @@ public abstract class GameTest : IDisposable {
 		Host.Reset ();
 		foreach (KeyValuePair<FieldInfo, object> first in firstValues)
 			first.Key.SetValue (null, Copy (first.Value));
+		LevelSelectionManager.instance = new LevelSelectionManager ();
 		Scenes.Register ();
 		UnityEngine.Random.InitState (1);
 	}

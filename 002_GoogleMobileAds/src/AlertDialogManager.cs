@@ -33,7 +33,6 @@ public class AlertDialogManager : MonoBehaviour {
 	}
 
 	public void closeButtonClicked () {
-		// The dialog is its own object, also where a menu holds it as a hidden child.
 		Destroy(gameObject);
 	}
 }

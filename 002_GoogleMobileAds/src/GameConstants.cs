@@ -353,8 +353,8 @@ public class GameConstants {
 	
 	public static int loadMySelectedPlayer(){
 		
-		// Defaults to 0 when no player is stored, while the team defaults to 1.
-		return PlayerPrefs.GetInt ("PlayerNo");
+		// Defaults to the first fighter when no player is stored, as the team defaults to 1.
+		return PlayerPrefs.GetInt ("PlayerNo", 1);
 	}
 
 
@@ -741,7 +741,7 @@ public class GameConstants {
 	}
 	public static void getSystemLanguage(){
 		Debug.Log (Application.systemLanguage);
-		for (int i=0;i<lang.Length-1;i++) {
+		for (int i=0;i<lang.Length;i++) {
 			// The match ignores case. The index i is stored as "MyLanguage" and points into lang,
 			// so reordering lang changes the meaning of saved values.
 			if(Application.systemLanguage.ToString().ToLower()==lang[i].ToString().ToLower()){

@@ -13,7 +13,7 @@ public class InsufficientAmountDialogListener : MonoBehaviour {
 	public UILabel descriptionLabel;
 	public UILabel neededCoinsLabel;
 
-	void Start () {
+	void OnEnable () {
 		descriptionLabel.text = descriptionText;
 		neededCoinsLabel.text = "" + GameConstants.neededCoins;
 	}
@@ -25,8 +25,11 @@ public class InsufficientAmountDialogListener : MonoBehaviour {
 		closeButtonClicked();
 	}
 
+	/// <summary>
+	/// Hides the dialog; where a menu holds it as a child, the menu shows it again with the new
+	/// shortfall.
+	/// </summary>
 	public void closeButtonClicked () {
-		// The dialog is its own object, also where a menu holds it as a hidden child.
-		Destroy(gameObject);
+		gameObject.SetActive(false);
 	}
 }

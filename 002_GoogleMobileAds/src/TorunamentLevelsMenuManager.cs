@@ -57,9 +57,9 @@ public class TorunamentLevelsMenuManager : MonoBehaviour
 	}
 	
 	public void nextButtonClicked(){
-		// The opponent index is set to the current match number before the versus menu reads
-		// team2.
-		ControllerScript.team2 = GameModeManager.tournamentMatchNumber;
+		// The opponent's team number is set to the current match's team before the versus menu
+		// reads team2.
+		ControllerScript.team2 = System.Array.IndexOf (ControllerScript.getArrayOfTeams (), GameModeManager.tornamentPlayingTeams[GameModeManager.tournamentMatchNumber]) + 1;
 		Instantiate(Resources.Load("Menus/VersusMenu"));
 		Destroy (transform.root.gameObject);
 

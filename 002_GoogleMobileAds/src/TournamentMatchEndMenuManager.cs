@@ -83,7 +83,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 	{
 		Time.timeScale = 1;
 		// On the last sudden-death match quitting needs no confirmation.
-		if (GameConstants.suddenDeathMatchNumber == GameConstants.suddenDeathTotalMatches - 1) {
+		if (GameConstants.suddenDeathMatchNumber == GameConstants.suddenDeathTotalMatches) {
 			QuitTournament ();
 		} else {
 			// Subscribed per click; OnDestroy removes one subscription.

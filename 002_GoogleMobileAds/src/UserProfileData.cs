@@ -66,9 +66,8 @@ public class UserProfileData : MonoBehaviour
 
     public void downArrowClicked()
     {
-        // Wraps from the last index back to 1, skipping 0; with 5 entries the indices cycle 1, 2,
-        // 3, 4, 1.
-        if ((++indexOfTeam1) >= arrayOfTeamLogo.Length)
+        // Team numbers run from 1 to the number of teams; past the last it wraps back to 1.
+        if ((++indexOfTeam1) > arrayOfTeamLogo.Length)
         {
             indexOfTeam1 = 1;
         }
@@ -82,10 +81,10 @@ public class UserProfileData : MonoBehaviour
 
     public void upArrowClicked()
     {
-        // Stepping below 1 wraps to Length - 1, the last valid team.
+        // Stepping below 1 wraps to Length, the last team.
         if ((--indexOfTeam1) < 1)
         {
-            indexOfTeam1 = arrayOfTeamLogo.Length - 1;
+            indexOfTeam1 = arrayOfTeamLogo.Length;
         }
         team1Logo.spriteName = ControllerScript.getTeamNameInt(indexOfTeam1);
         ControllerScript.team1 = indexOfTeam1;
@@ -151,6 +150,7 @@ public class UserProfileData : MonoBehaviour
             PlayerPrefs.SetString("playerName", name);
             PlayerPrefs.SetInt("playerAge", age);
             PlayerPrefs.Save();
+            GameConstants.mySelectedTeam = indexOfTeam1;
             GameConstants.saveMySelectedTeam();
             status.text = "updated";
 

@@ -23,11 +23,9 @@ namespace UnityEngine
 		internal class Routine
 		{
 			public MonoBehaviour owner;
-			public Stack<IEnumerator> stack = new Stack<IEnumerator> ();
+			public IEnumerator routine;
 			public float resumeTime;
 			public int resumeFrame;
-			public Coroutine waitingFor;
-			public Coroutine handle = new Coroutine ();
 		}
 
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
@@ -321,13 +319,17 @@ namespace UnityEngine
 				Call (mb, m, null);
 		}
 
+		/// <summary>Awake the first time a component is active, then OnEnable each time it becomes active.</summary>
 		internal static void Awake (Component c)
 		{
-			if (c.awoken)
-				return;
-			c.awoken = true;
-			if (c is MonoBehaviour)
-				CallLifecycle ((MonoBehaviour)c, "Awake");
+			MonoBehaviour mb = c as MonoBehaviour;
+			if (!c.awoken) {
+				c.awoken = true;
+				if (mb != null)
+					CallLifecycle (mb, "Awake");
+			}
+			if (mb != null && mb.enabled && !mb.destroyed)
+				CallLifecycle (mb, "OnEnable");
 		}
 
 		internal static void AwakeTree (GameObject go)
@@ -427,41 +429,29 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator routine)
 		{
-			Routine r = new Routine { owner = owner };
-			r.stack.Push (routine);
+			Routine r = new Routine { owner = owner, routine = routine };
 			routines.Add (r);
 			Step (r);
-			return r.handle;
+			return new Coroutine ();
 		}
 
+		/// <summary>Runs the routine up to its next yield: null waits a frame, WaitForSeconds that long on scaled time.</summary>
 		static void Step (Routine r)
 		{
-			while (r.stack.Count > 0) {
-				IEnumerator top = r.stack.Peek ();
-				bool more;
-				try {
-					more = top.MoveNext ();
-				} catch (Exception e) {
-					Report (e);
-					r.stack.Clear ();
-					break;
-				}
-				if (!more) {
-					r.stack.Pop ();
-					continue;
-				}
-				object y = top.Current;
-				if (y is IEnumerator) {
-					r.stack.Push ((IEnumerator)y);
-					continue;
-				}
-				r.resumeFrame = frameCount + 1;
-				r.resumeTime = y is WaitForSeconds ? Time.time + ((WaitForSeconds)y).seconds : 0f;
-				r.waitingFor = y as Coroutine;
+			bool more;
+			try {
+				more = r.routine.MoveNext ();
+			} catch (Exception e) {
+				Report (e);
+				more = false;
+			}
+			if (!more) {
+				routines.Remove (r);
 				return;
 			}
-			r.handle.done = true;
-			routines.Remove (r);
+			WaitForSeconds wait = r.routine.Current as WaitForSeconds;
+			r.resumeFrame = frameCount + 1;
+			r.resumeTime = wait != null ? Time.time + wait.seconds : 0f;
 		}
 
 		static void RunTimers ()
@@ -484,7 +474,7 @@ namespace UnityEngine
 					routines.Remove (r);
 					continue;
 				}
-				if (frameCount >= r.resumeFrame && Time.time >= r.resumeTime && (r.waitingFor == null || r.waitingFor.done))
+				if (frameCount >= r.resumeFrame && Time.time >= r.resumeTime)
 					Step (r);
 			}
 		}
@@ -492,7 +482,6 @@ namespace UnityEngine
 
 	public sealed class Coroutine
 	{
-		internal bool done;
 	}
 
 	public sealed class WaitForSeconds
