@@ -165,7 +165,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void BuyingWithTooFewCoinsOpensTheDialogWithTheShortfall () {
+	public void BuyingWithTooFewCoinsOpensTheDialogWithTheShortfallEachTime () {
 		GameConstants.updateCoins (600);
 		GameConstants.saveMySelectedPlayer (1);
 		MonsterSelectionmenu menu = FighterMenu ();
@@ -179,24 +179,15 @@ public class MenuTests : GameTest {
 		Assert.True (menu.PlayerPrices[2]);
 		Assert.True (menu.InsufficientAmoutDialog.activeSelf);
 		Assert.Equal ("400", Shortfall (menu));
-	}
 
-	[Fact]
-	public void TheShortfallDialogShowsAgainAfterItWasClosed () {
-		GameConstants.updateCoins (600);
-		GameConstants.saveMySelectedPlayer (1);
-		MonsterSelectionmenu menu = FighterMenu ();
-		menu.SelectPlayer (menu.CustumeButtons[2]);
-		menu.buyButtonClicked ();
-		Host.Frame ();
 		menu.InsufficientAmoutDialog.GetComponent<InsufficientAmountDialogListener> ().confirmButtonClicked ();
 		Host.Frame ();
-
+		Assert.False (menu.InsufficientAmoutDialog.activeSelf);
 		menu.SelectPlayer (menu.CustumeButtons[3]);
 		menu.buyButtonClicked ();
 		Host.Frame ();
 
-		Assert.True (menu.InsufficientAmoutDialog && menu.InsufficientAmoutDialog.activeInHierarchy);
+		Assert.True (menu.InsufficientAmoutDialog.activeInHierarchy);
 		Assert.Equal ("900", Shortfall (menu));
 	}
 

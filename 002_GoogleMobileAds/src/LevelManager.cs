@@ -75,6 +75,8 @@ public class LevelManager : MonoBehaviour
 		if (HUD)
 			HUD.SetActive (true);
 		cameraState = GameCameraState.PLAYING;
+		// The AI's attacks start disabled (Ai_MonsterScript.Awake); the fight lets them loose.
+		enemyPlayer.GetComponent<Ai_MonsterScript> ().EnableAttack ();
 		startRound ();
 	}
 

@@ -84,12 +84,12 @@ public class VersusMenuListener : MonoBehaviour {
 			// Index 0 is never drawn; the upper bound is exclusive.
 			int randomNumber = Random.Range(1, teamNames.Length);
 			
-			ControllerScript.team2 = randomNumber;
 
 			// A pick matching the player's team retries at once, still counting toward the 30.
 			if (ControllerScript.getTeamNameInt(randomNumber).Equals(ControllerScript.getTeamNameInt(ControllerScript.team1))) {
 				selectRandomnTeamForQuickMatch();
 		} else{
+			ControllerScript.team2 = randomNumber;
 			team2Flag.spriteName = ControllerScript.getTeamNameInt(randomNumber);
 			GameConstants.OpponentPlayerName = ControllerScript.getPlayerNameInt(randomNumber);
 			team2Name.text = ControllerScript.getTeamNameInt(randomNumber);
