@@ -196,6 +196,9 @@ public static class Scenes {
 		theme.PlaneTheam = new Material ();
 		arena.AddComponent<GameControlScript> ();
 
+		GameObject ads = Root ("AdManager", "UI");
+		ads.AddComponent<AdManager> ();
+
 		GameObject sounds = Root ("SoundEffectManager", "SoundEffectManager");
 		sounds.AddComponent<AudioSource> ();
 		SoundEffectManager soundEffects = sounds.AddComponent<SoundEffectManager> ();
@@ -229,7 +232,7 @@ public static class Scenes {
 		intro.fightLabel = Child (warmUp, "FightLabel");
 		intro.startButton = Child (warmUp, "StartButton");
 
-		Activate (enemy, player, levelManager, arena, sounds, effects, cutScene, warmUp);
+		Activate (enemy, player, levelManager, arena, ads, sounds, effects, cutScene, warmUp);
 	}
 
 	public static GameObject KOMatchEndMenu () {

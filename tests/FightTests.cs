@@ -266,6 +266,7 @@ public class FightTests : GameTest {
 		Assert.Equal ("Mexico", screen.ownTeamSprite.spriteName);
 		Assert.Equal ("Japan", screen.otherTeamSprite.spriteName);
 		Assert.Equal ("result: " + results, screen.results.text);
+		Assert.Equal (1, GoogleMobileAds.Api.InterstitialAd.ShownCount);
 	}
 
 	[Fact]

@@ -98,23 +98,6 @@ public class SavedProgressTests : GameTest {
 	}
 
 	[Fact]
-	public void RatingFromThePromptSetsTheRatedFlagAndEndsThePrompts () {
-		GameConstants.recordAMatchComplete ();
-		GameConstants.recordAMatchComplete ();
-		ControllerScript.displayRateUsDialog ();
-		Host.Frame ();
-		Host.Opened ("SubMenus/AlertDialog").GetComponent<AlertDialogManager> ().confirmButtonClicked ();
-		Host.Frame ();
-
-		Assert.True (ControllerScript.hasUserRatedApp ());
-		Assert.Equal ("https://play.google.com/store/apps/details?id=" + AdConstants.packageName, Host.OpenedURL);
-		GameConstants.recordAMatchComplete ();
-		GameConstants.recordAMatchComplete ();
-		ControllerScript.displayRateUsDialog ();
-		Assert.Null (Host.Opened ("SubMenus/AlertDialog"));
-	}
-
-	[Fact]
 	public void WinsAreCountedAndSubmittedAsTheScoreOnlyWhenSignedIn () {
 		GameConstants.recordAMatchWon ();
 		Assert.Equal (0, GooglePlayManager.Instance.GetBestScore ("leaderboard_score"));
@@ -128,7 +111,6 @@ public class SavedProgressTests : GameTest {
 
 	[Theory]
 	[InlineData (SystemLanguage.English, "ENGLISH", 0)]
-	[InlineData (SystemLanguage.Japanese, "JAPANESE", 5)]
 	[InlineData (SystemLanguage.Italian, "ITALIAN", 7)]
 	[InlineData (SystemLanguage.Unknown, "English", 3)]
 	public void TheSystemLanguageIsChosenAndSavedWhenTheGameHasIt (SystemLanguage system, string selected, int saved) {

@@ -155,12 +155,10 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool isPlaying { get; private set; }
-		/// <summary>Stand-in only: the clips handed to PlayOneShot, in order.</summary>
-		public readonly List<AudioClip> oneShots = new List<AudioClip> ();
 
 		public void Play () { isPlaying = true; }
 		public void Stop () { isPlaying = false; }
-		public void PlayOneShot (AudioClip clip) { oneShots.Add (clip); }
+		public void PlayOneShot (AudioClip clip) { }
 	}
 
 	public class Animation : Behaviour

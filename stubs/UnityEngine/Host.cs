@@ -35,7 +35,7 @@ namespace UnityEngine
 		static readonly Dictionary<string, Func<GameObject>> prefabs = new Dictionary<string, Func<GameObject>> ();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action> ();
 		internal static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode> (), keysDown = new HashSet<KeyCode> ();
-		static readonly HashSet<KeyCode> keysPressed = new HashSet<KeyCode> (), keysToHold = new HashSet<KeyCode> ();
+		static readonly HashSet<KeyCode> keysPressed = new HashSet<KeyCode> ();
 		static string pendingScene;
 		internal static int buildingAssets;
 		internal static string guiClick;
@@ -43,8 +43,6 @@ namespace UnityEngine
 
 		/// <summary>Exceptions thrown by scripts; like the engine, the frame goes on after one.</summary>
 		public static readonly List<Exception> Errors = new List<Exception> ();
-		/// <summary>When true, Debug.Log and print write to the console.</summary>
-		public static bool EchoLog;
 		public static string OpenedURL;
 		public static bool QuitRequested;
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
@@ -66,7 +64,6 @@ namespace UnityEngine
 			keysHeld.Clear ();
 			keysDown.Clear ();
 			keysPressed.Clear ();
-			keysToHold.Clear ();
 			Errors.Clear ();
 			pendingScene = null;
 			guiClick = null;
@@ -119,15 +116,8 @@ namespace UnityEngine
 			return null;
 		}
 
+		/// <summary>The key goes down in the next frame and up after it.</summary>
 		public static void PressKey (KeyCode key) { keysPressed.Add (key); }
-
-		public static void HoldKey (KeyCode key, bool held)
-		{
-			if (held)
-				keysToHold.Add (key);
-			else
-				keysToHold.Remove (key);
-		}
 
 		public static void ClickGUIButton (string caption) { guiClick = caption; }
 
@@ -153,14 +143,8 @@ namespace UnityEngine
 			Time.deltaTime = deltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			keysDown.Clear ();
-			foreach (KeyCode k in keysPressed)
-				if (!keysHeld.Contains (k))
-					keysDown.Add (k);
-			foreach (KeyCode k in keysToHold)
-				if (!keysHeld.Contains (k))
-					keysDown.Add (k);
+			keysDown.UnionWith (keysPressed);
 			keysHeld.Clear ();
-			keysHeld.UnionWith (keysToHold);
 			keysHeld.UnionWith (keysPressed);
 			keysPressed.Clear ();
 
@@ -577,19 +561,11 @@ namespace UnityEngine
 		public static void OpenURL (string url) { Host.OpenedURL = url; }
 	}
 
+	/// <summary>The game's log is not shown; script exceptions are reported through Host.Errors.</summary>
 	public static class Debug
 	{
-		public static void Log (object message)
-		{
-			if (Host.EchoLog)
-				Console.WriteLine (message);
-		}
-
-		public static void LogError (object message)
-		{
-			if (Host.EchoLog)
-				Console.Error.WriteLine (message);
-		}
+		public static void Log (object message) { }
+		public static void LogError (object message) { }
 	}
 
 	public static class Screen
