@@ -123,7 +123,6 @@ namespace UnityEngine
 		{
 			if (!activeInHierarchy)
 				return;
-			bool received = false;
 			foreach (Component c in components.ToArray ()) {
 				MonoBehaviour mb = c as MonoBehaviour;
 				if (mb == null)
@@ -131,12 +130,9 @@ namespace UnityEngine
 				MethodInfo m = Host.FindMethod (mb.GetType (), methodName, value);
 				if (m == null)
 					continue;
-				received = true;
 				object[] args = m.GetParameters ().Length == 0 ? null : new object[] { Host.ConvertArgument (value, m.GetParameters ()[0].ParameterType) };
 				Host.Call (mb, m, args);
 			}
-			if (!received)
-				Debug.LogError ("SendMessage " + methodName + " has no receiver!");
 		}
 
 		public static GameObject Find (string name)
