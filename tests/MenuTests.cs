@@ -73,6 +73,8 @@ public class MenuTests : GameTest {
 
 		Assert.Equal ("Indonesia", LevelSelectionManager.instance.selectedOponentCountry);
 		Assert.Equal ("Boxing_Match", Application.loadedLevelName);
+		Host.Frame ();
+		Assert.Equal ("Indonesia", GameObject.Find ("WarmUpMenu").GetComponent<WarmUpPlayersMenuManager> ().OpponentFlag.spriteName);
 	}
 
 	[Fact]

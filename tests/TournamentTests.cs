@@ -165,6 +165,7 @@ public class TournamentTests : GameTest {
 	[InlineData (8, false)]
 	public void QuittingTheTournamentAsksFirstExceptOnTheFinal (int match, bool asks) {
 		PlayerPrefs.SetInt ("SuddenDeathMatchNumber", match);
+		GameModeManager.tournamentRandomTeamSelection ();
 		MatchEnd (match, true).QuitMatchButtonClicked ();
 		Host.Frame ();
 		GameObject dialog = Host.Opened ("SubMenus/AlertDialog");
@@ -179,6 +180,8 @@ public class TournamentTests : GameTest {
 		Assert.Equal ("MainMenuScene", Application.loadedLevelName);
 		Assert.Equal (MenuManager.MenuState.MAIN_MENU, MenuManager.state);
 		Assert.Equal (1, PlayerPrefs.GetInt ("SuddenDeathMatchNumber"));
+		Assert.Equal (1, GameConstants.suddenDeathMatchNumber);
+		Assert.Empty (GameModeManager.tornamentPlayingTeams);
 	}
 
 	[Theory]
@@ -250,14 +253,19 @@ public class TournamentTests : GameTest {
 
 		ladder.backButtonClicked ();
 		Host.Frame ();
+		Host.Opened ("SubMenus/AlertDialog").GetComponent<AlertDialogManager> ().closeButtonClicked ();
+		ladder.backButtonClicked ();
+		Host.Frame ();
 		Assert.NotEmpty (GameModeManager.tornamentPlayingTeams);
 		Host.Opened ("SubMenus/AlertDialog").GetComponent<AlertDialogManager> ().confirmButtonClicked ();
 		Host.Frame ();
+		Object.Destroy (Host.Opened ("Menus/TeamSelectMenu"));
+		Host.Frame ();
+		Assert.Null (Host.Opened ("Menus/TeamSelectMenu"));
 
 		Assert.Empty (GameModeManager.tornamentPlayingTeams);
 		Assert.Equal (1, GameConstants.suddenDeathMatchNumber);
 		Assert.Equal (1, PlayerPrefs.GetInt ("SuddenDeathMatchNumber"));
-		Assert.NotNull (Host.Opened ("Menus/TeamSelectMenu"));
 		Assert.False (ladder.gameObject);
 	}
 

@@ -67,6 +67,10 @@ public class TutorialTests : GameTest {
 			Assert.Equal (prompt, tutorial.instructionLabel.text);
 			Assert.Equal (prompt, tutorial.instructionLabel.GetComponent<UILocalize> ().key);
 			Assert.True (control.activeSelf);
+			if (prompt == "Swipe, To Perform Upper Cut Left!") {
+				tutorial.SendMessage ("hookLeftPerformed");
+				Assert.Equal (prompt, tutorial.instructionLabel.text);
+			}
 			if (shown && shown != tutorial.leftActionButton)
 				Assert.False (shown.activeSelf);
 			shown = control;

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Script of the SubMenus/AlertDialog prefab. The opener sets the static texts and subscribes to
-/// AlertDialogConfirmButtonClicked before instantiating it; subscribers remove themselves.
+/// AlertDialogConfirmButtonClicked before instantiating it. Closing the dialog either way drops
+/// those subscribers; confirm runs them first.
 /// </summary>
 public class AlertDialogManager : MonoBehaviour {
 
@@ -26,13 +27,15 @@ public class AlertDialogManager : MonoBehaviour {
 	}
 
 	public void confirmButtonClicked () {
-		if (AlertDialogConfirmButtonClicked != null) {
-			AlertDialogConfirmButtonClicked();
-		}
+		System.Action subscribers = AlertDialogConfirmButtonClicked;
 		closeButtonClicked();
+		if (subscribers != null) {
+			subscribers();
+		}
 	}
 
 	public void closeButtonClicked () {
+		AlertDialogConfirmButtonClicked = null;
 		Destroy(gameObject);
 	}
 }

@@ -267,10 +267,12 @@ public class GameConstants {
 	public static void SuddenDeathQuitAndResetStaticVariables(){
 	
 
-		// Resets the stored match number to 1, the same default LoadSuddenDeathTournament uses.
-		// The static suddenDeathMatchNumber is not changed here. Quitting also relocks KO by
+		// Resets the stored and the static match number to 1, the same default
+		// LoadSuddenDeathTournament uses, and forgets the drawn teams. Quitting also relocks KO by
 		// setting KO_Unlock to 0.
 		PlayerPrefs.SetInt("SuddenDeathMatchNumber",1);
+		suddenDeathMatchNumber = 1;
+		GameModeManager.tornamentPlayingTeams.Clear();
 		PlayerPrefs.SetInt ("KO_Unlock", 0);
 		isSuddenMatchWinner=1;
 		PlayerPrefs.SetInt ("isSuddenMatchWinner",isSuddenMatchWinner);

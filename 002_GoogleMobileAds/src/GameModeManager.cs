@@ -52,9 +52,6 @@ public static class GameModeManager {
 	}
 
 	public static void tournamentQuitAndResetStaticVariables () {
-		tornamentPlayingTeams.Clear();
 		GameConstants.SuddenDeathQuitAndResetStaticVariables();
-		// The reset above only rewrites the saved match number; the ladder restarts at match 1.
-		GameConstants.suddenDeathMatchNumber = 1;
 	}
 }

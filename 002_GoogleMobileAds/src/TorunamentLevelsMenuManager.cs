@@ -66,8 +66,7 @@ public class TorunamentLevelsMenuManager : MonoBehaviour
 	}
 
 	public void backButtonClicked(){
-		// Subscribed on every back click; OnDestroy removes only one subscription, so repeated
-		// clicks can leave extra handlers.
+		// The dialog drops this subscription when it is closed either way.
 		AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 		AlertDialogManager.descriptionText = "are you sure you want to quit tournament ?";
 		AlertDialogManager.enableCloseButton = true;

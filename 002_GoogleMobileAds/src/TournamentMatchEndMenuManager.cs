@@ -86,7 +86,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 		if (GameConstants.suddenDeathMatchNumber == GameConstants.suddenDeathTotalMatches) {
 			QuitTournament ();
 		} else {
-			// Subscribed per click; OnDestroy removes one subscription.
+			// The dialog drops this subscription when it is closed either way.
 			AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 			AlertDialogManager.descriptionText = "quit tournament?";
 			AlertDialogManager.enableCloseButton = true;

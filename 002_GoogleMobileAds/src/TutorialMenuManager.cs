@@ -386,7 +386,7 @@ public class TutorialMenuManager : MonoBehaviour
     /// </summary>
     void hookLeftPerformed()
     {
-        if (state == TutorialState.FINISHED || state == TutorialState.CROSS
+        if (state == TutorialState.FINISHED || state == TutorialState.UPPER_CUT_LEFT
             || state == TutorialState.JAB || state == TutorialState.DOUBLE_TAP)
         {
             return;
