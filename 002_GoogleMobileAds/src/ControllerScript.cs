@@ -100,7 +100,6 @@ public class ControllerScript : MonoBehaviour{
 
 	private static void rateUsConfirmed()
 	{
-		AlertDialogManager.AlertDialogConfirmButtonClicked -= rateUsConfirmed;
 		userHasRatedApp();
 		Application.OpenURL("https://play.google.com/store/apps/details?id=" + AdConstants.packageName);
 	}
