@@ -102,9 +102,10 @@ public class CustomizationTests : GameTest {
 		sparks.AddComponent<Renderer> ().material = tint;
 		sparks.AddComponent<PSColor> ();
 		GameObject ropes = Scenes.Root ("Ropes");
-		Material paint = new Material { color = new Color (0, 1, 0) };
-		ropes.AddComponent<Renderer> ().material = paint;
+		Material paint = new Material { color = new Color (0, 1, 0) }, trim = new Material ();
+		ropes.AddComponent<Renderer> ().materials = new[] { paint, trim };
 		ropes.AddComponent<ObjectColor> ();
+		ObjectColor.x = 1;
 		ColorPicker sparksPicker = Picker (sparks), ropesPicker = Picker (ropes);
 		Host.Frame ();
 
@@ -115,7 +116,8 @@ public class CustomizationTests : GameTest {
 		ropesPicker.PickColor (new Color (1, 1, 0));
 
 		Assert.Equal (new Color (1, 0, 0), tint.GetColor ("_TintColor"));
-		Assert.Equal (new Color (1, 1, 0), paint.color);
+		Assert.Equal (new Color (1, 1, 0), trim.color);
+		Assert.Same (paint, ropes.GetComponent<Renderer> ().material);
 	}
 
 	[Fact]

@@ -109,6 +109,7 @@ public class FightTests : GameTest {
 		Assert.Equal ("Mexico", warmUp.OwnPlayerFlag.spriteName);
 		Assert.Equal ("Japan", warmUp.OpponentFlag.spriteName);
 		Assert.False (enemy.activeSelf);
+		GameObject.Find ("CuteScene").GetComponent<WarmupmenusScrips> ().finalPostion.position = new Vector3 (0, 0, 2);
 
 		Host.Run (8f);
 		Assert.InRange (player.transform.position.z, -3.9f, -0.1f);
@@ -193,6 +194,18 @@ public class FightTests : GameTest {
 		Assert.Equal (0.5f, Time.timeScale);
 		Host.Run (1f);
 		Assert.Equal (1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void TheOpponentCoversAtTimesAndThenTakesAFifthOfAPunch () {
+		Fight ();
+		Ai_MonsterScript enemy = LevelManager.instance.enemyPlayer.GetComponent<Ai_MonsterScript> ();
+		Assert.True (Host.RunUntil (() => enemy.isCovered, 10f));
+		float life = GameConstants.enemyLife;
+
+		enemy.LoseLife (10f);
+
+		Assert.Equal (life - 2f, GameConstants.enemyLife, 3);
 	}
 
 	[Theory]
@@ -284,6 +297,9 @@ public class FightTests : GameTest {
 		Assert.True (Host.RunUntil (() => GameConstants.isRoundOver, 12f));
 		Assert.Single (GameConstants.plRoundPoints);
 		Assert.Equal (player_MonsterCombat.playerState.ROUND_BREAK, player_MonsterCombat.playerCurrentState);
+		Host.Frame ();
+		Assert.True (LevelManager.instance.player.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("walking"));
+		Assert.True (LevelManager.instance.enemyPlayer.transform.GetChild (2).GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("walking"));
 		Assert.True (Host.RunUntil (() => GameConstants.currentRound == 2, 2f));
 		Assert.False (GameConstants.isRoundOver);
 		Assert.Equal (GameConstants.totTime, LevelManager.instance.currentSecond);

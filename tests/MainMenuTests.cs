@@ -40,6 +40,7 @@ public class MainMenuTests : GameTest {
 
 		Assert.NotNull (Host.Opened ("Menus/Map"));
 		Assert.Null (Host.Opened ("Menus/MainMenu"));
+		Assert.Equal (MenuManager.MenuState.MAP_MENU, MenuManager.state);
 	}
 
 	[Theory]

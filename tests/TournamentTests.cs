@@ -119,12 +119,16 @@ public class TournamentTests : GameTest {
 	}
 
 	[Theory]
-	[InlineData (150, true)]
+	[InlineData (250, true)]
 	[InlineData (40, false)]
 	public void RestartChargesItsCoinsAfterTheDialogOrShowsTheShortfall (int coins, bool restarts) {
 		GameConstants.updateCoins (coins);
 		int price = GameConstants.coinsToRestartSuddenDeathMatch;
-		Summary (3, GameConstants.Winner.AI).restartButtonClicked ();
+		TournamentPostMatchSummary summary = Summary (3, GameConstants.Winner.AI);
+		summary.restartButtonClicked ();
+		Host.Frame ();
+		Host.Opened ("SubMenus/AlertDialog").GetComponent<AlertDialogManager> ().closeButtonClicked ();
+		summary.restartButtonClicked ();
 		Host.Frame ();
 		AlertDialogManager dialog = Host.Opened ("SubMenus/AlertDialog").GetComponent<AlertDialogManager> ();
 		Assert.Equal ("" + price, dialog.coinLabel.text);
@@ -254,6 +258,7 @@ public class TournamentTests : GameTest {
 		ladder.backButtonClicked ();
 		Host.Frame ();
 		Host.Opened ("SubMenus/AlertDialog").GetComponent<AlertDialogManager> ().closeButtonClicked ();
+		ladder.backButtonClicked ();
 		ladder.backButtonClicked ();
 		Host.Frame ();
 		Assert.NotEmpty (GameModeManager.tornamentPlayingTeams);

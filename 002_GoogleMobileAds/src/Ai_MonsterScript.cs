@@ -348,7 +348,7 @@ public class Ai_MonsterScript : MonoBehaviour
 
 				#region Covered State
 				gameObject.SendMessage("Covered");			//Covered
-				isCovered = false;
+				isCovered = true;
 				timeForNextAction = 1;
 				#endregion
 
@@ -396,7 +396,7 @@ public class Ai_MonsterScript : MonoBehaviour
 
 	public void Covered()
 	{
-		isCovered = false;
+		isCovered = true;
 	}
 
 	public void Uncovered()

@@ -22,14 +22,13 @@ public class MainMenuListener : MonoBehaviour {
 		 
 		BackgroundMusicController.instance.play();
 
-		// In map mode this menu replaces itself with the map. Destroy is deferred, so the rest of
-		// Start still runs on this frame.
+		// In map mode this menu replaces itself with the map and skips the main menu's own setup.
 		if (GameConstants.mode == GameConstants.GameMode.MAP_MATCH) {
 			ControllerScript.isTorunament=false;
 			MenuManager.state = MenuManager.MenuState.MAP_MENU;
 			Instantiate(Resources.Load("Menus/Map"));
 			Destroy(transform.root.gameObject);
-			
+			return;
 		} 
 
 		MenuManager.state = MenuManager.MenuState.MAIN_MENU;

@@ -97,6 +97,8 @@ public class MonsterSelectionmenu : MonoBehaviour {
         buttonNumber = int.Parse(buttonClicked.name);
         // Must be set before setBuyButtonValues, which displays this price.
         currentItemPrice = itemsPriceMenu.PlayerPrice[buttonNumber-1];
+        foreach(GameObject button in CustumeButtons)
+            button.transform.GetChild(0).gameObject.SetActive(false);
         buttonClicked.transform.GetChild(0).gameObject.SetActive(true);
 
         SpawnPlayre();

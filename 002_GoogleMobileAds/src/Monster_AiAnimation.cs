@@ -127,6 +127,7 @@ public class Monster_AiAnimation : MonoBehaviour {
 		stopAnimation("impact");
 		stopAnimation("dodge");
 		
+		currentAnimation = "walking";
 		playAnimation("walking");
 		animator.SetFloat("BlendValue", 1.0f);
 		

@@ -152,6 +152,7 @@ public class MonsterplayerAnimation : MonoBehaviour
             stopAnimation("attack");
             stopAnimation("impact");
             stopAnimation("dodge");
+            currentAnimation = "walking";
             playAnimation("walking");
             animator.SetFloat("BlendValue", 1.0f);
 

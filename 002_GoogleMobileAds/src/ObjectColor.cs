@@ -21,7 +21,7 @@ public class ObjectColor : MonoBehaviour {
 				var materials = new Material[5];
 				materials = GetComponent<Renderer> ().materials;
 				materials [x].color = color;
-				GetComponent<Renderer> ().material = materials [x];
+				GetComponent<Renderer> ().materials = materials;
 		}
 
 	

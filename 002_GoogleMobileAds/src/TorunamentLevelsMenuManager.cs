@@ -66,7 +66,8 @@ public class TorunamentLevelsMenuManager : MonoBehaviour
 	}
 
 	public void backButtonClicked(){
-		// The dialog drops this subscription when it is closed either way.
+		// Subscribed once however often this is clicked; the dialog drops it when closed either way.
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 		AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 		AlertDialogManager.descriptionText = "are you sure you want to quit tournament ?";
 		AlertDialogManager.enableCloseButton = true;

@@ -86,7 +86,8 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 		if (GameConstants.suddenDeathMatchNumber == GameConstants.suddenDeathTotalMatches) {
 			QuitTournament ();
 		} else {
-			// The dialog drops this subscription when it is closed either way.
+			// Subscribed once however often this is clicked; the dialog drops it when closed either way.
+			AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 			AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 			AlertDialogManager.descriptionText = "quit tournament?";
 			AlertDialogManager.enableCloseButton = true;

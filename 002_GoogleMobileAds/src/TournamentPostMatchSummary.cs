@@ -145,6 +145,7 @@ public class TournamentPostMatchSummary : MonoBehaviour
 		{
 			isRestartButtonClicked = true;
 		
+			AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 			AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 			AlertDialogManager.descriptionText = "restart match?";
 			AlertDialogManager.enableCloseButton = true;

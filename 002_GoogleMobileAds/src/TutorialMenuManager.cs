@@ -399,9 +399,7 @@ public class TutorialMenuManager : MonoBehaviour
         }
         else
         {
-            // The action-area layout hides rightActionButton here even though startForHookLeft
-            // showed leftActionButton, so the left area stays visible.
-            rightActionButton.SetActive(false);
+            leftActionButton.SetActive(false);
             hookLeftWidget.SetActive(false);
 
         }

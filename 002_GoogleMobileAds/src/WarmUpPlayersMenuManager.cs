@@ -139,6 +139,7 @@ public class WarmUpPlayersMenuManager : MonoBehaviour
 	{
 		ownPlayer.SetActive(true);
 		enemyPlayer.SetActive(true);
+		CancelInvoke ("focusEnemyPlayer");
 		startGame();
 	}
 }

@@ -124,6 +124,7 @@ public class WarmupmenusScrips : MonoBehaviour {
                 anim.SetBool("walkIdle", false);
                 // The enemy's walk starts only after the player has arrived.
                 enemywarmup = true;
+                playerWarmup = true;
             }
                
         }
