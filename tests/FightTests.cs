@@ -24,6 +24,8 @@ public class FightTests : GameTest {
 	static GameObject Fight () {
 		Begin ();
 		Host.RunUntil (() => player_MonsterCombat.playerCurrentState != player_MonsterCombat.playerState.idle, 10f);
+		// Caught uncovered, as the opponent's own roll leaves it seven times in ten.
+		LevelManager.instance.enemyPlayer.SendMessage ("Uncovered");
 		return LevelManager.instance.player;
 	}
 
@@ -291,6 +293,7 @@ public class FightTests : GameTest {
 		Teams ();
 		Begin ();
 		LevelManager.instance.roundBreakTime = 1f;
+		LevelManager.instance.enemyPlayer.SendMessage ("Uncovered");
 		LevelManager.instance.player.SendMessage ("Attack", "jab");
 		LevelManager.instance.player.SendMessage ("Attack", "cross");
 
