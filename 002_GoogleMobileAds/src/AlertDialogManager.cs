@@ -2,12 +2,17 @@ using UnityEngine;
 
 /// <summary>
 /// Script of the SubMenus/AlertDialog prefab. The opener sets the static texts and subscribes to
-/// AlertDialogConfirmButtonClicked before instantiating it. Closing the dialog either way drops
-/// those subscribers; confirm runs them first.
+/// AlertDialogConfirmButtonClicked before instantiating it. A handler is held once however often it
+/// subscribes. Closing the dialog either way drops those subscribers; confirm runs them first.
 /// </summary>
 public class AlertDialogManager : MonoBehaviour {
 
-	public static event System.Action AlertDialogConfirmButtonClicked;
+	static System.Action confirmSubscribers;
+
+	public static event System.Action AlertDialogConfirmButtonClicked {
+		add { confirmSubscribers -= value; confirmSubscribers += value; }
+		remove { confirmSubscribers -= value; }
+	}
 
 	public static string descriptionText;
 	public static bool enableCloseButton;
@@ -27,7 +32,7 @@ public class AlertDialogManager : MonoBehaviour {
 	}
 
 	public void confirmButtonClicked () {
-		System.Action subscribers = AlertDialogConfirmButtonClicked;
+		System.Action subscribers = confirmSubscribers;
 		closeButtonClicked();
 		if (subscribers != null) {
 			subscribers();
@@ -35,7 +40,7 @@ public class AlertDialogManager : MonoBehaviour {
 	}
 
 	public void closeButtonClicked () {
-		AlertDialogConfirmButtonClicked = null;
+		confirmSubscribers = null;
 		Destroy(gameObject);
 	}
 }

@@ -91,7 +91,6 @@ public class ControllerScript : MonoBehaviour{
 				AlertDialogManager.descriptionText = GameConstants.ratepopubMessage;
 				AlertDialogManager.enableCloseButton = true;
 				AlertDialogManager.shouldShowCoinWidget = false;
-				AlertDialogManager.AlertDialogConfirmButtonClicked -= rateUsConfirmed;
 				AlertDialogManager.AlertDialogConfirmButtonClicked += rateUsConfirmed;
 				Instantiate(Resources.Load("SubMenus/AlertDialog"));
 			}

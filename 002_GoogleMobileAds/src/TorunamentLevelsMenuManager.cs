@@ -67,7 +67,6 @@ public class TorunamentLevelsMenuManager : MonoBehaviour
 
 	public void backButtonClicked(){
 		// Subscribed once however often this is clicked; the dialog drops it when closed either way.
-		AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 		AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 		AlertDialogManager.descriptionText = "are you sure you want to quit tournament ?";
 		AlertDialogManager.enableCloseButton = true;

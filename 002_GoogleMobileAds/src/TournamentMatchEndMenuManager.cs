@@ -87,7 +87,6 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 			QuitTournament ();
 		} else {
 			// Subscribed once however often this is clicked; the dialog drops it when closed either way.
-			AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 			AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 			AlertDialogManager.descriptionText = "quit tournament?";
 			AlertDialogManager.enableCloseButton = true;

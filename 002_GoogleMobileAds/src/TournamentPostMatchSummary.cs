@@ -145,7 +145,6 @@ public class TournamentPostMatchSummary : MonoBehaviour
 		{
 			isRestartButtonClicked = true;
 		
-			AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 			AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 			AlertDialogManager.descriptionText = "restart match?";
 			AlertDialogManager.enableCloseButton = true;
