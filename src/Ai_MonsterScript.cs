@@ -577,14 +577,14 @@ public class Ai_MonsterScript : MonoBehaviour
 				{	
 					// Damage scales with current stamina. For example, stamina 60 with damageJab
 					// 20 gives 12, so a tired NPC hits softer.
-					damageCaused = (float)stamina * damageJab/100;
+					damageCaused = stamina * damageJab/100;
 					initiatePlayerReaction(damageCaused, hitType);					
 					StartCoroutine(LoseStamina(staminaLooseOnJabs));
 				}
 			
 				if(hitType=="cross") 												//Check npcCross
 				{
-					damageCaused = (float)stamina * damageCross/100;
+					damageCaused = stamina * damageCross/100;
 		
 					initiatePlayerReaction(damageCaused, hitType);
 					// A cross costs the same stamina as a jab.
@@ -593,14 +593,14 @@ public class Ai_MonsterScript : MonoBehaviour
 				
 				if(hitType=="uppercutleft") 										//LeftUpperCutCheck
 				{
-					damageCaused = (float)stamina * damageUpperLeft/100;
+					damageCaused = stamina * damageUpperLeft/100;
 					initiatePlayerReaction(damageCaused, hitType);
 					StartCoroutine(LoseStamina(staminaLooseOnUpperCuts));
 				}
 			
 				if(hitType=="uppercutright") 										//RightUppercutCheck
 				{
-					damageCaused = (float)stamina * damageUpperRight/100;
+					damageCaused = stamina * damageUpperRight/100;
 		
 					initiatePlayerReaction(damageCaused, hitType);
 					StartCoroutine(LoseStamina(staminaLooseOnUpperCuts));
@@ -608,7 +608,7 @@ public class Ai_MonsterScript : MonoBehaviour
 				
 				if(hitType=="hook_left") 										//hook_leftcheck
 				{
-					damageCaused = (float)stamina * damageSwipeHook/100;
+					damageCaused = stamina * damageSwipeHook/100;
 		
 					initiatePlayerReaction(damageCaused, hitType);
 					StartCoroutine(LoseStamina(staminaLooseOnSwipeHook));
@@ -616,7 +616,7 @@ public class Ai_MonsterScript : MonoBehaviour
 			
 				if(hitType=="hook_Right") 									//checkRighthook
 				{
-					damageCaused = (float)stamina * damageSwipeHook/100;
+					damageCaused = stamina * damageSwipeHook/100;
 		
 					initiatePlayerReaction(damageCaused, hitType);
 					StartCoroutine(LoseStamina(staminaLooseOnSwipeHook));
@@ -625,7 +625,7 @@ public class Ai_MonsterScript : MonoBehaviour
 				
 				if(hitType=="double_punch")
 				{
-					damageCaused = (float)stamina * damageDoublePunch/100;
+					damageCaused = stamina * damageDoublePunch/100;
 		
 					initiatePlayerReaction(damageCaused, hitType);
 					StartCoroutine(LoseStamina(staminaLooseOnDoublePunch));
@@ -635,7 +635,7 @@ public class Ai_MonsterScript : MonoBehaviour
 				if(hitType=="Combo_Punch")									//ComboAttack
 				{
 					
-					damageCaused = (float)stamina * damageDoublePunch*2/100;
+					damageCaused = stamina * damageDoublePunch*2/100;
 				
 					initiatePlayerReaction(damageCaused, hitType);
 					StartCoroutine(LoseStamina(staminaLooseOnDoublePunch));

@@ -562,7 +562,7 @@ public class GameConstants {
 		// The total wins become the leaderboard score only while signed in. A win made offline is
 		// carried by the next higher total submitted.
 		if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED) {
-			GooglePlayManager.Instance.SubmitScore ("leaderboard_score", (long)numberOfMatchesWon);
+			GooglePlayManager.Instance.SubmitScore ("leaderboard_score", numberOfMatchesWon);
 		}
 
 	}
@@ -746,7 +746,7 @@ public class GameConstants {
 		for (int i=0;i<lang.Length;i++) {
 			// The match ignores case. The index i is stored as "MyLanguage" and points into lang,
 			// so reordering lang changes the meaning of saved values.
-			if(Application.systemLanguage.ToString().ToLower()==lang[i].ToString().ToLower()){
+			if(Application.systemLanguage.ToString().ToLower()==lang[i].ToLower()){
 				Localization.language = Application.systemLanguage.ToString().ToUpper();
 				Localization.LoadAndSelect(Localization.language);
 				PlayerPrefs.SetInt("MyLanguage",i);

@@ -39,7 +39,7 @@ public class MainMenuListener : MonoBehaviour {
 		ControllerScript.team1=GameConstants.mySelectedTeam;
 		coinsLabel.text = ""+GameConstants.getCoins();
 
-		playerName.text = GameConstants.getPlayerName().ToString();
+		playerName.text = GameConstants.getPlayerName();
 		flag.spriteName = ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam);
 		InstantiatePlayer ();
 

@@ -252,7 +252,7 @@ public class MonsterSelectionmenu : MonoBehaviour {
             // "Player_" plus the fighter number.
             Destroy(PlayerPrices[buttonNumber - 1].gameObject.transform.parent.gameObject);
             GameConstants.updateCoins(GameConstants.getCoins() - currentItemPrice);
-            GameConstants.unlockItem(key + "" + buttonNumber);
+            GameConstants.unlockItem(key + buttonNumber);
 
   
             GameObject.FindGameObjectWithTag("Header").GetComponent<HeaderMenuListener>().updateCoins();
@@ -282,7 +282,7 @@ public class MonsterSelectionmenu : MonoBehaviour {
     {
         buyButtonPriceLabel.text = "" + currentItemPrice;
         // Owned fighters and fighter 1 never show a buy button.
-        if (GameConstants.isItemUnlocked(key + "" + buttonNumber))
+        if (GameConstants.isItemUnlocked(key + buttonNumber))
         {
             buyButtonWidget.SetActive(false);
         }

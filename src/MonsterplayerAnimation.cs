@@ -86,8 +86,6 @@ public class MonsterplayerAnimation : MonoBehaviour
             }
         }
 
-        CharacterController controller = GetComponent<CharacterController>();
-
         if (GameObject.FindGameObjectWithTag("OponentTeam") != null)
         {
         }
@@ -489,13 +487,12 @@ public class MonsterplayerAnimation : MonoBehaviour
         isCovered = false;
         yield return new WaitForSeconds(3);
         totalPunchDefended = 0;
-        GameObject hudButton = GameObject.FindGameObjectWithTag("HUDMenuListener");
     }
     public void Dead() { isDead = true; }
 
     public bool isPlayingPunchAnimation()
     {
-        Animator animator = gameObject.GetComponent<Animator>() as Animator;
+        Animator animator = gameObject.GetComponent<Animator>();
         return animator.GetBool("attack");
 
 

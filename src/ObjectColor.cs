@@ -18,8 +18,7 @@ public class ObjectColor : MonoBehaviour {
 	/// lookup.
 	/// </summary>
 	private void OnSetColor (Color color) {
-				var materials = new Material[5];
-				materials = GetComponent<Renderer> ().materials;
+				var materials = GetComponent<Renderer> ().materials;
 				materials [x].color = color;
 				GetComponent<Renderer> ().materials = materials;
 		}

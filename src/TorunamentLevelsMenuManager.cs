@@ -21,7 +21,7 @@ public class TorunamentLevelsMenuManager : MonoBehaviour
 			GameModeManager.tournamentRandomTeamSelection();
 		}
 
-		matchTitleLabel.text = GameModeManager.tournamentMatchTitle ((GameModeManager.tournamentMatchNumber));
+		matchTitleLabel.text = GameModeManager.tournamentMatchTitle (GameModeManager.tournamentMatchNumber);
 		iTween.ScaleFrom (matchTitleLabel.gameObject, iTween.Hash ("x", 2, "y", 2, "isLocal", true,  "Time", 0.7f, "EaseType", "easeOutBounce"));
 
 
@@ -31,7 +31,7 @@ public class TorunamentLevelsMenuManager : MonoBehaviour
 			Transform team = tournamentTeamContainer.transform.GetChild (i);
 
 			team.GetChild (0).gameObject.GetComponent<UISprite> ().spriteName = GameModeManager.tornamentPlayingTeams[i].ToString();
-			team.GetChild (1).gameObject.GetComponent<UILabel> ().text = GameModeManager.tournamentMatchTitle ((i));
+			team.GetChild (1).gameObject.GetComponent<UILabel> ().text = GameModeManager.tournamentMatchTitle (i);
 
 
 			// Matches already reached show team and skill; later ones show "---" placeholders.

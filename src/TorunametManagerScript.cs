@@ -67,14 +67,13 @@ public class TorunametManagerScript : MonoBehaviour
 		// Only indices 0 to 8 are drawn (the upper bound is exclusive), so teams needs at least
 		// nine entries.
 		int random = Random.Range (0, 9);
-		var tm = teams [random];
-		var tmp = random;
+		var team = teams [random];
 		
 		// Retries by recursion until the team is new and not the player's team; if every candidate
 		// in range is taken, this never ends.
-		if (!arrayOfTeams.Contains (tm) && !((string)tm).Equals (ControllerScript.getTeamNameInt (ControllerScript.team1))) {
-			arrayOfTeams.Add (tm);
-			ControllerScript.team2 = tmp + 1;
+		if (!arrayOfTeams.Contains (team) && !team.Equals (ControllerScript.getTeamNameInt (ControllerScript.team1))) {
+			arrayOfTeams.Add (team);
+			ControllerScript.team2 = random + 1;
 			UnityEngine.Debug.Log (ControllerScript.team1 + " VS " + ControllerScript.team2);
 		} else {
 			selectRandomTeamsForTournament ();

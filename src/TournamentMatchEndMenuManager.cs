@@ -25,7 +25,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 			isPlayerWonMatch = true;
 		}
 		
-		menuTitleLabel.text = GameModeManager.tournamentMatchTitle ((GameModeManager.tournamentMatchNumber));
+		menuTitleLabel.text = GameModeManager.tournamentMatchTitle (GameModeManager.tournamentMatchNumber);
 		UnityEngine.Debug.Log (GameModeManager.tournamentMatchNumber+" "+ GameModeManager.tournamentTotalMatches);
 		// The next-match button is removed after the final match (index total - 1) or after a
 		// loss.

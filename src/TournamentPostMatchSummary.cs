@@ -47,7 +47,7 @@ public class TournamentPostMatchSummary : MonoBehaviour
 			// 70.
 			var tournamentChestValue = GameConstants.coinsToWinSuddenDeathMatch + 10 * (GameConstants.suddenDeathMatchNumber -1);
 
-			((UILabel)coinLabel).gameObject.GetComponent<NGUICountingLabelScript>().endingValue = tournamentChestValue;
+			coinLabel.gameObject.GetComponent<NGUICountingLabelScript>().endingValue = tournamentChestValue;
 			
 			print ("Win Bonus: " + tournamentChestValue);
 			coinLabel.text = tournamentChestValue.ToString ();
@@ -67,7 +67,7 @@ public class TournamentPostMatchSummary : MonoBehaviour
 		} else {
 			nextMatchButton.SetActive(false);
 			coinLabel.text = "0";
-			((UILabel)coinLabel).gameObject.GetComponent<NGUICountingLabelScript>().endingValue = 0;
+			coinLabel.gameObject.GetComponent<NGUICountingLabelScript>().endingValue = 0;
 
 			bonusLabel.text = "match loss";
 

@@ -42,7 +42,7 @@ public class WarmUpPlayersMenuManager : MonoBehaviour
 		OwnPlayerName.text = GameConstants.getPlayerName ();
 
 		OpponentName.text = ControllerScript.getPlayerNameInt (ControllerScript.team2);
-		((UILabel)OpponentName).gameObject.GetComponent<UILocalize> ().key = OpponentName.text;
+		OpponentName.gameObject.GetComponent<UILocalize> ().key = OpponentName.text;
 		Localization.LoadAndSelect (Localization.language);
 
 		OwnPlayerFlag.spriteName = ControllerScript.getTeamNameInt (GameConstants.mySelectedTeam);

@@ -211,10 +211,7 @@ public class player_MonsterCombat : MonoBehaviour {
 			StartCoroutine(playerStatusScript.LoseStamina(staminaLooseOnDoublePunch*2));
 		}
 
-        if (LevelManager.instance)
-            LevelManager.instance.AddHit("player");
-        else
-             LevelManager.instance.AddHit("player");
+        LevelManager.instance.AddHit("player");
 
     }
 
