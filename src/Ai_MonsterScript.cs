@@ -380,9 +380,9 @@ public class Ai_MonsterScript : MonoBehaviour
 			}
 		
 		// An attack needs all of these: a hit allowed, the cooldown over, the player within 2.5
-		// units, no rest in progress (restTime exactly 0), the player not in its first state, and
+		// units, no rest in progress (restTime exactly 0), the player not on the offensive, and
 		// no combo running.
-		if(hit  && canAttack && (distOponente<2.5f)  && restTime==0  && (int)player_MonsterCombat.playerCurrentState  !=0 && !GameConstants.ComboCheck)			
+		if(hit  && canAttack && (distOponente<2.5f)  && restTime==0  && player_MonsterCombat.playerCurrentState != player_MonsterCombat.playerState.offensive && !GameConstants.ComboCheck)			
 		{
 
 			Attack();

@@ -33,8 +33,7 @@ public class TournamentPostMatchSummary : MonoBehaviour
 		// Every finish is recorded, win or loss; wins are recorded separately below.
 		GameConstants.recordAMatchComplete ();
 
-			// winner == 0 means the player won.
-			if (GameConstants.winner == 0) {
+			if (GameConstants.winner == GameConstants.Winner.PLAYER) {
 		
 			isPlayerWonMatch = true;
 
@@ -79,9 +78,9 @@ public class TournamentPostMatchSummary : MonoBehaviour
 			Localization.LoadAndSelect(Localization.language);
 		
 
-			// Winning match 8 hides main menu and restart, leaving next as the way on to the
+			// Winning the last match hides main menu and restart, leaving next as the way on to the
 			// victory scene.
-			if (GameConstants.suddenDeathMatchNumber == 8 && GameConstants.winner == 0) {
+			if (GameConstants.suddenDeathMatchNumber == GameConstants.suddenDeathTotalMatches && GameConstants.winner == GameConstants.Winner.PLAYER) {
 				print ("//////////////-condition true");
 		
 			Destroy(mainmenuButton);
@@ -165,7 +164,7 @@ public class TournamentPostMatchSummary : MonoBehaviour
 			
 			// A loss keeps the match number; a win advances it and marks the winner flag, both
 			// saved before loading.
-			if (GameConstants.winner != 0) {
+			if (GameConstants.winner != GameConstants.Winner.PLAYER) {
 				GameConstants.isSuddenMatchWinner = 0;
 			PlayerPrefs.SetInt("isSuddenMatchWinner", GameConstants.isSuddenMatchWinner);
 
@@ -180,8 +179,8 @@ public class TournamentPostMatchSummary : MonoBehaviour
 
 			
 
-			// Match number 9 after a win means the last match was cleared.
-			if (GameConstants.suddenDeathMatchNumber == 9 && GameConstants.isSuddenMatchWinner == 1) {
+			// A match number one past the last, after a win, means the last match was cleared.
+			if (GameConstants.suddenDeathMatchNumber == GameConstants.suddenDeathTotalMatches + 1 && GameConstants.isSuddenMatchWinner == 1) {
 				ControllerScript.LoadVictoryMenuScene();
 				Destroy (transform.root.gameObject);
 			} else {

@@ -75,7 +75,7 @@ public class UserProfileData : MonoBehaviour
         ControllerScript.team1 = indexOfTeam1;
 
         // The logo is shrunk to zero, then tweened back to full size as a short pop.
-        team1Logo.gameObject.transform.localScale = new Vector3(0, 0, 0);
+        team1Logo.gameObject.transform.localScale = Vector3.zero;
         iTween.ScaleTo(team1Logo.gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "Time", 0.05f));
     }
 
@@ -89,7 +89,7 @@ public class UserProfileData : MonoBehaviour
         team1Logo.spriteName = ControllerScript.getTeamNameInt(indexOfTeam1);
         ControllerScript.team1 = indexOfTeam1;
 
-        team1Logo.gameObject.transform.localScale = new Vector3(0, 0, 0);
+        team1Logo.gameObject.transform.localScale = Vector3.zero;
         iTween.ScaleTo(team1Logo.gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "Time", 0.05f, "EaseType", "easeOutBounce"));
     }
 

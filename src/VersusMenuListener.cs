@@ -96,7 +96,7 @@ public class VersusMenuListener : MonoBehaviour {
 
 			
 			// Flag grows from zero for each pick to give a flicker.
-			team2Flag.gameObject.transform.localScale = new Vector3(0,0,0);
+			team2Flag.gameObject.transform.localScale = Vector3.zero;
 			iTween.ScaleTo (team2Flag.gameObject, iTween.Hash ("x", 1,
 		                                                   "y", 1,
 		                                                   "z", 1,
