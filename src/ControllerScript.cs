@@ -265,120 +265,120 @@ public class ControllerScript : MonoBehaviour{
 	/// </summary>
 	public static string getTeamNameInt(int TeamNumber)
 	{
-		string mreturn = string.Empty;
+		string teamName = string.Empty;
 
 		switch (TeamNumber)
 		{
 
 			case 1:
-			mreturn="USA";
+			teamName="USA";
 			break;
 			case 2:
-			mreturn="Mexico";
+			teamName="Mexico";
 			break;
 			case 3:
-			mreturn="Japan";
+			teamName="Japan";
 			break;
 			 
 			case 4:
-			 mreturn="Russia";
+			 teamName="Russia";
 			break;
 			case 5:
-			 mreturn="Kazakistan";
+			 teamName="Kazakistan";
 			break;
 			 
 			case 6:
-			 mreturn="Cuba";
+			 teamName="Cuba";
 			break;
 			 
 			case 7:
-			 mreturn="Argentina";
+			 teamName="Argentina";
 			break;
 			case 8:
-			 mreturn="Germany";
+			 teamName="Germany";
 			break;
 			 
 			case 9:
-			 mreturn="Ukraine";
+			 teamName="Ukraine";
 			break;
 			 
 			case 10:
-			 mreturn="Philippines";
+			 teamName="Philippines";
 			break;
 			case 11:
-			 mreturn="China";
+			 teamName="China";
 			break;
 			 
 			case 12:
-			 mreturn="England";
+			 teamName="England";
 			break;
 			case 13:
-			 mreturn="South Africa";
+			 teamName="South Africa";
 			break;
 			 			
 			 
 			case 14:
-			 mreturn="Azerbaijan";
+			 teamName="Azerbaijan";
 			break;
 			case 15:
-			 mreturn="Poland";
+			 teamName="Poland";
 			break; 
 			case 16:
-			 mreturn="Thailand";
+			 teamName="Thailand";
 			break;
 			 
 			case 17:
-			 mreturn="Italy";
+			 teamName="Italy";
 			break;
 			case 18:
-			 mreturn="Panama";
+			 teamName="Panama";
 			break;
 			 
 			case 19:
-			mreturn="Venezuela";
+			teamName="Venezuela";
 			break;
 			 
 			case 20:
-			 mreturn="Ireland";
+			 teamName="Ireland";
 			break;
 			case 21:
-			 mreturn="Dominican";
+			 teamName="Dominican";
 			break;
 			 
 			case 22:
-			 mreturn="South Korea";
+			 teamName="South Korea";
 			break;
 			case 23:
-			 mreturn="Uruguay";
+			 teamName="Uruguay";
 			break;
 			 
 			case 24:
-			 mreturn="North Korea";
+			 teamName="North Korea";
 			break;
 			case 25:
-			mreturn="Pakistan";
+			teamName="Pakistan";
 			break;
 			 
 			case 26:
-			 mreturn="India";
+			 teamName="India";
 			break;
 			case 27:
-			 mreturn="France";
+			 teamName="France";
 			break;
 			case 28:
-			 mreturn="Indonesia";
+			 teamName="Indonesia";
 			break;
 			 
 			case 29:
-			 mreturn="Spain";
+			 teamName="Spain";
 			break;
 			case 30:
-			mreturn="Nicaragua";
+			teamName="Nicaragua";
 			break;
 		}
 
 
-		return mreturn;
+		return teamName;
 	}
 
 	/// <summary>
@@ -387,143 +387,143 @@ public class ControllerScript : MonoBehaviour{
 	/// </summary>
 	public static string getPlayerNameInt(int PlayerNumber)
 	{	
-		string mName = string.Empty;
+		string playerName = string.Empty;
 
 		switch (PlayerNumber)
 		{
 			case 1:
-			mName = "FLOED";
+			playerName = "FLOED";
 			break;
 
 			 
 			case 2:
-			mName = "MAX";
+			playerName = "MAX";
 			break;
 			 
 			case 3:
-			mName = "JOE";
+			playerName = "JOE";
 			break;
 			 
 			case 4:
-			mName = "ROCKY";
+			playerName = "ROCKY";
 			break;
 			 
 			case 5:
-			mName = "ALEEA";
+			playerName = "ALEEA";
 			break;
 
 			 
 			case 6:
-			mName = "KILLER";
+			playerName = "KILLER";
 			break;
 
 			 
 			case 7:
-			mName = "ALY";
+			playerName = "ALY";
 			break;
 			   
 			case 8:
-			mName = "OSCAR";
+			playerName = "OSCAR";
 			break;
 			 
 			case 9:
-			mName = "LEO";
+			playerName = "LEO";
 			break;
 			 
 			case 10:
-			mName = "XAVI";
+			playerName = "XAVI";
 			break;
 			 
 			case 11:
-			mName = "ANGELA";
+			playerName = "ANGELA";
 			break;
 			 
 			case 12:
-			mName = "NICK";
+			playerName = "NICK";
 			break;
 			 
 			case 13:
-			mName = "GABERIAL";
+			playerName = "GABERIAL";
 			break;
 			 
 			case 14:
-			mName = "MARSHAL";
+			playerName = "MARSHAL";
 			break;
 
 			 
 			case 15:
-			mName = "ROCK";
+			playerName = "ROCK";
 			break;
 
 			 
 			case 16:
-			mName = "LEHMAN";
+			playerName = "LEHMAN";
 			break;
 
 			  
 			case 17:
-			mName = "WILLS";
+			playerName = "WILLS";
 			break;
 
 			 
 			case 18:
-			mName = "SHAMAZ";
+			playerName = "SHAMAZ";
 			break;
 
 			 
 			case 19:
-			mName = "SHAH";
+			playerName = "SHAH";
 			break;
 			 
 			case 20:
-			mName = "BRAD";
+			playerName = "BRAD";
 			break;
 			 
 			case 21:
-			mName = "BEAST";
+			playerName = "BEAST";
 			break;
 			 
 			case 22:
-			mName = "WESSE";
+			playerName = "WESSE";
 			break;
 			 
 			case 23:
-			mName = "ALOK";
+			playerName = "ALOK";
 			break;
 			 
 			case 24:
-			mName = "BIRD";
+			playerName = "BIRD";
 			break;
 			 
 			case 25:
-			mName  ="JACKSON";
+			playerName  ="JACKSON";
 			break; 
 			case 26:
-			mName = "UMAGA";
+			playerName = "UMAGA";
 			break;
 			 
 			case 27:
-			mName = "FINCH";
+			playerName = "FINCH";
 			break;
 			 
 			case 28:
-			mName = "DEASI";
+			playerName = "DEASI";
 			break;
 			 
 			case 29:
-			mName = "MARSH";
+			playerName = "MARSH";
 			break;
 			 
 			case 30:
-			mName = "AMIR";
+			playerName = "AMIR";
 			break;
 			 
 			case 31:
-			mName  ="SHAMAZ";
+			playerName  ="SHAMAZ";
 			break;
 
 		}
 
-		return mName;
+		return playerName;
 	}
 }

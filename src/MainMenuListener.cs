@@ -198,10 +198,10 @@ public class MainMenuListener : MonoBehaviour {
 	/// </summary>
 	private static bool checkPackageAppIsPresent(string package)
 	{
-		AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 		
-		AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
+		AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
 		
 		AndroidJavaObject apps = packageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
 		int len = apps.Call<int>("size");
@@ -209,9 +209,9 @@ public class MainMenuListener : MonoBehaviour {
 		for (int i = 0; i < len; i++)
 		{
 			AndroidJavaObject app = apps.Call<AndroidJavaObject>("get", i);
-			string getpackageName = app.Get<string>("packageName");
+			string packageName = app.Get<string>("packageName");
 			
-			if (getpackageName.CompareTo(package) == 0)
+			if (packageName.CompareTo(package) == 0)
 			{
 				return true;
 				

@@ -13,7 +13,7 @@ public class UserProfileData : MonoBehaviour
     public UIToggle option1;
     public UIToggle option2;
     public UIToggle option3;
-    string name;
+    string playerName;
     int age;
     public GameObject closeBtn;
     public UISprite team1Logo;
@@ -140,14 +140,14 @@ public class UserProfileData : MonoBehaviour
         }
         if (nameLabel.text != string.Empty && age != 0)
         {
-            name = nameLabel.text;
+            playerName = nameLabel.text;
             /// if user country or name is changed then reset cup and sudden death variable
-            if (indexOfTeam1 != GameConstants.mySelectedTeam || name != GameConstants.getPlayerName())
+            if (indexOfTeam1 != GameConstants.mySelectedTeam || playerName != GameConstants.getPlayerName())
             {
                 GameConstants.wcQuitAndResetStaticVariables();
                 GameConstants.SuddenDeathQuitAndResetStaticVariables();
             }
-            PlayerPrefs.SetString("playerName", name);
+            PlayerPrefs.SetString("playerName", playerName);
             PlayerPrefs.SetInt("playerAge", age);
             PlayerPrefs.Save();
             GameConstants.mySelectedTeam = indexOfTeam1;
